@@ -1,0 +1,16 @@
+using LuaFramework;
+using UnityEngine;
+using Xunit;
+
+public class StartTests
+{
+    [Fact]
+    public void StartCreatesTheManagersAndRunsMainAndNetworkStart()
+    {
+        Assert.NotNull(Game.Network);
+        Assert.NotNull(Facade.Instance.GetManager<KVersionManager>());
+        Assert.NotNull(GameObject.Find("KGSpeechCallBack"));
+        Assert.Equal(true, Game.Run("return mainRan")[0]);
+        Assert.Equal(1L, Game.Count("Start"));
+    }
+}
