@@ -68,11 +68,11 @@ function Main() mainRan = true end
         return Run("return last(...)", name);
     }
 
-    /// <summary>Runs frames until done() holds or five seconds have passed.</summary>
-    public static bool Frames(Func<bool> done)
+    /// <summary>Runs frames until done() holds or the time (five seconds) has passed.</summary>
+    public static bool Frames(Func<bool> done, int milliseconds = 5000)
     {
         Stopwatch watch = Stopwatch.StartNew();
-        while (!done() && watch.ElapsedMilliseconds < 5000)
+        while (!done() && watch.ElapsedMilliseconds < milliseconds)
         {
             Object.SendMessage("Update");
             Thread.Sleep(10);
