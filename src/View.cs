@@ -5,7 +5,7 @@ public class View : Base
     /// <summary>
     /// Hands the message to OnMessage(name, body) of the Lua table named after this view's GameObject.
     /// </summary>
-    public virtual void OnMessage(IMessage message)
+    public void OnMessage(IMessage message)
     {
         Util.CallMethod(gameObject.name, "OnMessage", message.Name, message.Body);
     }

@@ -10,7 +10,7 @@ namespace LuaFramework
         /// </summary>
         public static long GetTime()
         {
-            return DateTime.Now.Ticks / TimeSpan.TicksPerMillisecond;
+            return DateTime.UtcNow.Ticks / TimeSpan.TicksPerMillisecond;
         }
 
         /// <summary>

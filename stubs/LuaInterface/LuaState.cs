@@ -103,7 +103,7 @@ return function(name, ...) return api[name](...) end";
 
         public void BeginClass(Type type, Type baseType)
         {
-            Invoke("class", type.Name, type.FullName, baseType == null ? null : baseType.FullName);
+            Invoke("class", type.Name, type.FullName, baseType.FullName);
         }
 
         public void EndClass()
