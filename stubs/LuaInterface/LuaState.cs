@@ -4,7 +4,6 @@
 // C# never raises a Lua error from a function Lua called: a failing C# function hands back an
 // error marker and its message, and the small Lua wrapper put around it calls error().
 using System;
-using System.Collections.Generic;
 using KeraLua;
 
 namespace LuaInterface
@@ -144,8 +143,6 @@ return function(name, ...) return api[name](...) end";
 
     public class LuaFunction
     {
-        // The delegates handed to Lua as C functions stay alive as long as the process.
-        static readonly List<KeraLua.LuaFunction> pinned = new List<KeraLua.LuaFunction>();
         readonly Lua L;
         readonly int reference;
 
@@ -167,16 +164,7 @@ return function(name, ...) return api[name](...) end";
             Push();
             foreach (object arg in args)
             {
-                if (arg is LuaCSFunction func)
-                {
-                    KeraLua.LuaFunction native = new KeraLua.LuaFunction(func);
-                    pinned.Add(native);
-                    L.PushCFunction(native);
-                }
-                else
-                {
-                    ToLua.Push(L, arg);
-                }
+                ToLua.Push(L, arg);
             }
             if (L.PCall(args.Length, -1, 0) != LuaStatus.OK)
             {

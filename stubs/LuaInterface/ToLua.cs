@@ -13,6 +13,8 @@ namespace LuaInterface
         // table, so the same object is always the same userdata.
         static readonly List<object> objects = new List<object>();
         static readonly Dictionary<object, int> ids = new Dictionary<object, int>(ReferenceEqualityComparer.Instance);
+        // The delegates handed to Lua as C functions stay alive as long as the process.
+        static readonly List<KeraLua.LuaFunction> pinned = new List<KeraLua.LuaFunction>();
 
         public static void CheckArgsCount(IntPtr L, int count)
         {
@@ -94,6 +96,11 @@ namespace LuaInterface
                     break;
                 case LuaFunction func:
                     func.Push();
+                    break;
+                case LuaCSFunction func:
+                    KeraLua.LuaFunction native = new KeraLua.LuaFunction(func);
+                    pinned.Add(native);
+                    lua.PushCFunction(native);
                     break;
                 default:
                     PushObject(lua, obj);
