@@ -66,7 +66,7 @@ local api = {
             if type(v) ~= 'table' then return nil end
             v = v[part]
         end
-        if type(v) == 'function' then return v end
+        return type(v) == 'function' and v or nil
     end,
     dofile = dofile,
     dostring = function(chunk, name) return assert(load(chunk, name))() end,

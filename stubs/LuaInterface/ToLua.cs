@@ -1,5 +1,6 @@
 // Stand-in for the tolua binding library: the stack helpers the wraps call. None of them raises a
-// Lua error; the Check* helpers throw a LuaException, which the wraps hand back to Lua.
+// Lua error; the Check* helpers give null for nil, as tolua's do, and throw a LuaException for a
+// value of the wrong type, which the wraps hand back to Lua.
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
@@ -28,6 +29,10 @@ namespace LuaInterface
         public static string CheckString(IntPtr L, int stackPos)
         {
             Lua lua = Lua.FromIntPtr(L);
+            if (lua.IsNil(stackPos))
+            {
+                return null;
+            }
             if (!lua.IsStringOrNumber(stackPos))
             {
                 throw ArgError(lua, stackPos, "string");
@@ -38,7 +43,7 @@ namespace LuaInterface
         public static object CheckObject(IntPtr L, int stackPos, Type type)
         {
             object obj = ToObject(L, stackPos);
-            if (!type.IsInstanceOfType(obj))
+            if (!type.IsInstanceOfType(obj) && !Lua.FromIntPtr(L).IsNil(stackPos))
             {
                 throw ArgError(Lua.FromIntPtr(L), stackPos, type.FullName);
             }

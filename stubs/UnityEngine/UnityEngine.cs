@@ -56,12 +56,17 @@ namespace UnityEngine
             }
         }
 
+        /// <summary>An exception the method throws is logged and the game goes on, as in Unity.</summary>
         static void Send(MonoBehaviour component, string methodName, object value)
         {
             MethodInfo method = component.GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-            if (method != null)
+            try
             {
-                method.Invoke(component, method.GetParameters().Length == 0 ? null : new[] { value });
+                method?.Invoke(component, method.GetParameters().Length == 0 ? null : new[] { value });
+            }
+            catch (TargetInvocationException e)
+            {
+                Debug.Log(e.InnerException);
             }
         }
     }
