@@ -14,6 +14,8 @@ public class LuaBindingTests
             XGSDK2.instance.login('x')
             XGSDK2.instance.onMissionBegin(role, 'a', 'b', 3.9, -2.7, 'c')
             XGSDK2.instance.pay(pay)
+            XGSDK2.instance.logout(nil)
+            XGSDK2.instance.onCreateRole(nil)
             return XGSDK2.instance.getToken(), XGSDK2.instance.isMethodSupport('pay'), XGSDK2.instance.getUserState()",
             new RoleInfo(), new PayInfo()));
 
@@ -21,6 +23,8 @@ public class LuaBindingTests
         Assert.Contains("XGSDK2.instance.onMissionBegin(XGSDKEntity.RoleInfo, a, b, 3, -2, c)", log);
         Assert.Contains("XGSDK2.instance.pay(XGSDKEntity.PayInfo)", log);
         Assert.Contains("unpaid", log);
+        Assert.Contains("XGSDK2.instance.logout()", log);
+        Assert.Contains("XGSDK2.instance.onCreateRole()", log);
         Assert.Equal(new object[] { "", false, 0L }, results);
     }
 

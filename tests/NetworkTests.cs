@@ -63,6 +63,22 @@ public class NetworkTests : IDisposable
     }
 
     [Fact]
+    public void ALuaErrorInOnSocketIsLoggedAndALaterFrameDispatchesTheNextEvent()
+    {
+        Game.Run(@"local recorded = Network.OnSocket
+            function Network.OnSocket() Network.OnSocket, failed = recorded, true error('bad event') end");
+        string log = Game.Log(() =>
+        {
+            network.SendConnect();
+            Assert.True(Game.Frames(() => Game.Run("return failed")[0] is true));
+        });
+        Assert.Contains("bad event", log);
+
+        network.SendMessage(new ByteBuffer(new byte[] { 7 }));
+        Assert.Equal(new byte[] { 7 }, Await(Protocal.Message));
+    }
+
+    [Fact]
     public void EncryptedModeScramblesWhatIsSent()
     {
         network.setDecodeEncodeParam(1, 77, 77);

@@ -149,6 +149,8 @@ public class SpeechTests
         Assert.Equal(volume, Game.Count("MODULE_ON_RECORD_CHANGED_VOLUME"));
 
         Assert.Throws<ArgumentException>(() => KGSpeechCallBack.RegisterLuaFunc("MODULE_XF_GET_TEXT", null));
-        Assert.ThrowsAny<Exception>(() => Send("{\"data\": \"1\"}"));
+        Assert.Contains("KeyNotFoundException", Game.Log(() => Send("{\"data\": \"1\"}")));
+        Send("{\"proto\": \"MODULE_XF_GET_TEXT\", \"data\": \"after\"}");
+        Assert.Equal(new object[] { "after" }, Game.Last("MODULE_XF_GET_TEXT"));
     }
 }

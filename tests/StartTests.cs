@@ -13,4 +13,11 @@ public class StartTests
         Assert.Equal(true, Game.Run("return mainRan")[0]);
         Assert.Equal(1L, Game.Count("Start"));
     }
+
+    [Fact]
+    public void CallMethodOfAFunctionOrModuleThatIsNotThereGivesNull()
+    {
+        Assert.Null(Util.CallMethod("Network", "OnMissing"));
+        Assert.Null(Util.CallMethod("NoSuchModule", "Start"));
+    }
 }
