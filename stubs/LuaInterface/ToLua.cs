@@ -42,10 +42,11 @@ namespace LuaInterface
 
         public static object CheckObject(IntPtr L, int stackPos, Type type)
         {
-            object obj = ToObject(L, stackPos);
-            if (!type.IsInstanceOfType(obj) && !Lua.FromIntPtr(L).IsNil(stackPos))
+            Lua lua = Lua.FromIntPtr(L);
+            object obj = ToObject(lua, stackPos);
+            if (!lua.IsNil(stackPos) && !type.IsInstanceOfType(obj))
             {
-                throw ArgError(Lua.FromIntPtr(L), stackPos, type.FullName);
+                throw ArgError(lua, stackPos, type.FullName);
             }
             return obj;
         }
