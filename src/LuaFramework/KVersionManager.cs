@@ -59,7 +59,7 @@ namespace LuaFramework
             {
                 if (string.IsNullOrEmpty(line[i]))
                     continue;
-                string[] separator = line[i].Split('=');
+                string[] separator = line[i].Split('=', 2);
                 if (separator.Length < 2)
                     continue;
                 if (bIsLocal)

@@ -205,7 +205,13 @@ namespace LuaFramework {
             byte[] szDesc = new byte[260];
             uint[] nDescLen = new uint[] { 260 };
             int nRet = KSG_DecodeEncode.DecryptString(ref szSrc, nSrcLen, ref nKey, ref szDesc, ref nDescLen);
-            ByteBuffer pak = new ByteBuffer(szDesc);
+            if (nRet < 0)
+            {
+                return null;
+            }
+            byte[] szBuffer = new byte[nDescLen[0]];
+            Array.Copy(szDesc, szBuffer, nDescLen[0]);
+            ByteBuffer pak = new ByteBuffer(szBuffer);
             return pak;
         }
 
