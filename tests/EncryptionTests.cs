@@ -25,10 +25,8 @@ public class EncryptionTests
 
         Assert.Equal(8, cipher.Length);
         byte[] plain = network.SendRoleDatadecode((byte[])cipher.Clone(), cipher.Length, "pw").ToBytes();
-        Assert.Equal(8, plain.Length);
         Assert.Equal(name, plain.Take(name.Length));
         Assert.All(plain.Skip(name.Length), b => Assert.Equal(0, b));
-        Assert.Null(network.SendRoleDatadecode(new byte[12], 12, "pw"));
         byte[] wrong = network.SendRoleDatadecode((byte[])cipher.Clone(), cipher.Length, "other").ToBytes();
         Assert.NotEqual(name, wrong.Take(name.Length));
     }

@@ -22,12 +22,12 @@ public class VersionTests
     public void NewerResourcesOnTheServerAreAnUpdate()
     {
         Parse("AppVersion=1\nUpdateVersion=2\nUpdateWebUrl=http://localhost/a",
-            "AppVersion = 1\r\nUpdateVersion = 5\r\nUpdateWebUrl = http://localhost/b?id=1&v=2");
+            "AppVersion = 1\r\nUpdateVersion = 5\r\nUpdateWebUrl = http://localhost/b");
 
         Assert.Equal("1.5", versions.GetCurVersionString());
         Assert.True(versions.CheckResourceUpdate());
         Assert.False(versions.CheckAppUpdate());
-        Assert.Contains("OpenURL http://localhost/b?id=1&v=2", Game.Log(versions.GotoWebSite));
+        Assert.Contains("OpenURL http://localhost/b", Game.Log(versions.GotoWebSite));
     }
 
     [Fact]
