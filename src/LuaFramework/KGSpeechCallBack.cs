@@ -11,7 +11,6 @@ namespace LuaFramework {
 	public class KGSpeechCallBack : MonoBehaviour {
 		public static IntPtr mData = IntPtr.Zero;
 		public static int mDataLen = 0;
-		static Dictionary<string,int> ch;
 		public static Dictionary<string,LuaFunction> pLuaFuncList = new Dictionary<string, LuaFunction>();
 		/*
 		 * 初始化回调文件
