@@ -180,7 +180,7 @@ namespace LuaFramework {
 		 */
 		public static System.IntPtr GetEncodeData() {
             
-            Debuger.Log(string.Format("GetEncodeData, begin"));
+            Debuger.Log("GetEncodeData, begin");
 			// The length is cached so GetEncodeDataLen can report it after this call. If it is 0
 			// or less, no buffer is allocated and IntPtr.Zero is returned.
 			m_nEncodeBufferLen = GetEncodeDataLength();
@@ -191,7 +191,7 @@ namespace LuaFramework {
                 // The caller owns this buffer and must release it with FreeEncodeData.
                 System.IntPtr unmanagedPointer = System.Runtime.InteropServices.Marshal.AllocHGlobal(m_nEncodeBufferLen);
 
-                Debuger.Log(string.Format("GetEncodeData, ReadEncodeData"));
+                Debuger.Log("GetEncodeData, ReadEncodeData");
                 int nRead = ReadEncodeData(unmanagedPointer, m_nEncodeBufferLen);
                 Debuger.Log(string.Format("GetEncodeData nRead = {0}",nRead));
 
