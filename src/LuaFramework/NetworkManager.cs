@@ -105,7 +105,7 @@ namespace LuaFramework {
         /// </summary>
         public void PrintMessage(ByteBuffer buffer)
         {
-            SocketClient.PrintBytes2(buffer.ToBytes());
+            SocketClient.PrintBytes(buffer.ToBytes());
         }
         /// <summary>
         /// 设置加密传输参数
@@ -121,10 +121,10 @@ namespace LuaFramework {
         public ByteBuffer RoleDataDecode(uint usize, ByteBuffer buffer)
         {
             byte[] szSrc = buffer.ToBytes();
-            SocketClient.PrintBytes2(szSrc);
+            SocketClient.PrintBytes(szSrc);
             KSG_DecodeEncode.KSG_DecodeRever(usize, ref szSrc, usize);
             ByteBuffer pak = new ByteBuffer(szSrc);
-            SocketClient.PrintBytes2(szSrc);
+            SocketClient.PrintBytes(szSrc);
             return pak;
         }
         /// <summary>
@@ -133,10 +133,10 @@ namespace LuaFramework {
         public ByteBuffer RoleDataEncode(uint usize, ByteBuffer buffer)
         {
             byte[] szSrc = buffer.ToBytes();
-            SocketClient.PrintBytes2(szSrc);
+            SocketClient.PrintBytes(szSrc);
             KSG_DecodeEncode.KSG_EncodeRever(usize, ref szSrc, usize);
             ByteBuffer pak = new ByteBuffer(szSrc);
-            SocketClient.PrintBytes2(szSrc);
+            SocketClient.PrintBytes(szSrc);
 
             return pak;
         }
@@ -175,7 +175,7 @@ namespace LuaFramework {
             ByteBuffer pak = new ByteBuffer();
             pak.WriteBytes(szBuffer);
             byte[] buffer = pak.ToBytes();
-            SocketClient.PrintBytes2(buffer);
+            SocketClient.PrintBytes(buffer);
             ByteBuffer _pak = new ByteBuffer(buffer);
             return _pak;
         }
@@ -186,7 +186,7 @@ namespace LuaFramework {
         public ByteBuffer SendRoleDatadecode(byte[] szSrc, int nSrcLen, string strPassword)
         {
             KSG_DecodeEncode.KSG_DecodeRever((uint)nSrcLen, ref szSrc, (uint)nSrcLen);
-            SocketClient.PrintBytes2(szSrc);
+            SocketClient.PrintBytes(szSrc);
             string szInitBuffer = "KEY_PLACEHOLDER!";
             byte[] szKey = Encoding.ASCII.GetBytes(szInitBuffer);
             byte[] pBuffer = Encoding.ASCII.GetBytes(strPassword);

@@ -143,7 +143,7 @@ namespace LuaFramework
         /// <summary>
         /// 以十六进制打印字节
         /// </summary>
-        public void PrintBytes2(byte[] bytes)
+        public void PrintBytes(byte[] bytes)
         {
             Debuger.Log(BitConverter.ToString(bytes).Replace("-", " "));
         }
